@@ -28,8 +28,8 @@ public class throw_skeet : MonoBehaviour {
 
 		startPos = transform.position;
 		// spawn_id_is must be set by my_spawn_id before Start runs. Otherwise index 0 is used.
-		// trasn needs an entry for every spawn index.
-		target = GameObject.FindGameObjectWithTag("humvee_end_pos").GetComponent<class_of_trans>().trasn[spawn_id_is].transform.position;
+		// dest_pos needs an entry for every spawn index.
+		target = GameObject.FindGameObjectWithTag("humvee_end_pos").GetComponent<dest_positions>().dest_pos[spawn_id_is].transform.position;
 
 		transform.LookAt(target);
 		move = true;
