@@ -261,6 +261,7 @@ int player_health = 100;
     public void check_targets_remain ()
     {
         GameObject[] array = GameObject.FindGameObjectsWithTag("shooting_target");
+        check_game_condition();
     }
 
     public void check_again_remaining_targets ()
