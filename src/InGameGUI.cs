@@ -403,6 +403,7 @@ int player_health = 100;
     public void rate_us_pressed ()
     {
         Application.OpenURL(links.rate_us_link);
+        PlayerPrefs.SetInt("rate_us_propmt", 1);
     }
 
     //  MANAGE NEXT BUTTON PRESSED
