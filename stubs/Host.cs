@@ -96,14 +96,14 @@ namespace UnityEngine
 			foreach (GameObject go in scene.ToArray())
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is Behaviour b && b.enabled) found.Add(b);
+						if (c is Behaviour b) found.Add(b);
 			return found;
 		}
 
 		static void start_all()
 		{
 			foreach (Behaviour b in behaviours())
-				if (!b.started)
+				if (!b.started && b.enabled)
 				{
 					b.started = true;
 					call(b, "Start");
