@@ -32,8 +32,8 @@ public class GameManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Only the first call has any effect. game_is_ended is sent 0.4 s later with the win flag as
-	/// it stood at that moment.
+	/// Only the first call has any effect. game_is_ended is sent 0.4 s later with the win flag of
+	/// that first call: a later win, loss or death does not change it.
 	/// </summary>
 	public void call_game_end()
 	{
@@ -73,13 +73,15 @@ public class GameManager : MonoBehaviour {
 
 	public void player_dead()
 	{
-		is_game_status = false;
+		if(!game_end_called)
+			is_game_status = false;
 		call_game_end();
 	}
 
 	public void game_lost_called()
 	{
-		is_game_status = false;
+		if(!game_end_called)
+			is_game_status = false;
 		call_game_end();
 	}
 	
@@ -87,7 +89,8 @@ public class GameManager : MonoBehaviour {
 	{
 		
 		
-		is_game_status = true;
+		if(!game_end_called)
+			is_game_status = true;
 		call_game_end();
 	}
 	

@@ -55,6 +55,20 @@ public class level_tests {
 	}
 
 	[Fact]
+	public void a_death_just_after_the_win_leaves_the_level_won()
+	{
+		play.load(1);
+		InGameGUI gui = play.shoot_to_win_level_1();
+		// The last hit calls the win, the shot checks it again 0.3 s later, and it is reported
+		// 0.4 s after the hit. The player dies in between.
+		Host.Run(21);
+		play.find<GameManager>("ingamegui").player_dead();
+		Host.Run(90);
+		Assert.True(gui.level_success_panel.activeSelf);
+		Assert.False(gui.level_fail_panel.activeSelf);
+	}
+
+	[Fact]
 	public void a_level_is_lost_once_the_score_can_no_longer_be_reached()
 	{
 		InGameGUI gui = play.load(1);

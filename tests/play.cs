@@ -42,12 +42,19 @@ static class play {
 	/// <summary>Starts level 1 and wins it with hits of 11, 10 and 10.</summary>
 	public static InGameGUI win_level_1()
 	{
+		shoot_to_win_level_1();
+		Host.Run(120);
+		return find<InGameGUI>("ingamegui");
+	}
+
+	/// <summary>Starts level 1 and fires the shots that win it; the win is not reported yet.</summary>
+	public static InGameGUI shoot_to_win_level_1()
+	{
 		start();
 		foreach(float ring in new float[] {0,1,1})
 		{
 			shoot_at(board(0)+new Vector3(0.1f*ring+0.05f,0,0));
 		}
-		Host.Run(120);
 		return find<InGameGUI>("ingamegui");
 	}
 
