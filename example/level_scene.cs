@@ -13,7 +13,7 @@ public static class level_scene {
 		Host.AddScene("1",build);
 	}
 
-	static void build()
+	public static void build()
 	{
 		// The player, with the main camera at eye height and the gun on it.
 		GameObject player = make("Player","Player",null,new Vector3(0,0,0));

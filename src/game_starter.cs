@@ -196,8 +196,10 @@ public class game_starter : MonoBehaviour {
 
 	public void set_mission_desc_values()
 	{
-		// pos_script is set in Awake only when an environment was made. In play_it_is mode it is
-		// null here.
+		// pos_script is set in Awake only when an environment was made. In play_it_is mode, or
+		// when the level has no environment, it is null and the texts are left as they are.
+		if(pos_script == null)
+			return;
 		require_score_text.text = pos_script.require_score.ToString();
 		save_bullets_text.text = pos_script.save_bullets.ToString();
 		more_then_rings_text.text = pos_script.more_than_rings.ToString();
