@@ -49,10 +49,10 @@ public class env_start_meta : MonoBehaviour {
 		{
 			
 			// For levels up to random_after_no, a fixed entry from public_seq_array is used when
-			// one exists. Later levels keep the random pick.
+			// one exists. Later levels, and an entry of -1, keep the random pick.
 			if(GameManager.level_no <= random_after_no)
 			{
-				if(GameManager.level_no < public_seq_array.Length)
+				if(GameManager.level_no < public_seq_array.Length && public_seq_array[GameManager.level_no]!=-1)
 				{
 					temp = public_seq_array[GameManager.level_no];
 				}

@@ -109,6 +109,10 @@ public class script_tests {
 		int index = System.Array.IndexOf(meta.skyboxes,RenderSettings.skybox);
 		Assert.Equal(meta.ambient_color[index],RenderSettings.ambientLight);
 
+		meta = environment(env_start_meta.start_effects.random_after,1,new int[] {0,-1});
+		index = System.Array.IndexOf(meta.skyboxes,RenderSettings.skybox);
+		Assert.Equal(meta.ambient_color[index],meta.dir_light.color);
+
 		meta = environment(env_start_meta.start_effects.public_seq,1,new int[] {0,1});
 		Assert.Same(meta.skyboxes[1],RenderSettings.skybox);
 		Assert.Equal(new Color(0,0,0,0),meta.dir_light.color);
