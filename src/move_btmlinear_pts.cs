@@ -85,11 +85,11 @@ public class move_btmlinear_pts : MonoBehaviour {
 			}else
 			{
 				current_pt--;
-				if(current_pt <0)
+				if(current_pt <1)
 				{
 					is_reached = false;
-					// Going backward, the path reaches index 0 (the container) before turning back
-					// to 1.
+					// Going backward, the path turns at index 1, so the container at index 0 is
+					// never a waypoint.
 					current_pt =1;
 				}
 			}

@@ -44,7 +44,7 @@ public class script_tests {
 
 	[Theory]
 	[InlineData(false,"1 2 3 1 2 3 1")]
-	[InlineData(true,"1 2 3 2 1 0 1 2")]
+	[InlineData(true,"1 2 3 2 1 1 2 3")]
 	public void waypoints_loop_or_go_back_and_forth(bool ping_pong, string expected)
 	{
 		Transform mover = null;
