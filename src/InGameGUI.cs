@@ -274,9 +274,9 @@ int player_health = 100;
     public void check_game_condition()
   {
         // Each shot scores at most 11, so this tests whether the points still needed are out of
-        // reach. For example, 56 points left gives 5 with a remainder of 1. With 5 bullets that is
-        // a loss, because 5 x 11 = 55. Once the score passes the requirement the remainder is zero
-        // or negative, so this does not fire.
+        // reach. For example, 56 points left gives 5 with a remainder of 1, and 66 gives 6 with
+        // none. With 5 bullets both are a loss, because 5 x 11 = 55. Once the score reaches the
+        // requirement the quotient is zero or negative, so this does not fire.
         int target = total_score_req - current_score;
 
         int rem_mod_11 = target % 11;
@@ -284,7 +284,7 @@ int player_health = 100;
 
         if(!env_meta_script.is_skeet_level)
         {
-            if (target >= bullet_remaining && rem_mod_11 > 0)
+            if (target > bullet_remaining || (target == bullet_remaining && rem_mod_11 > 0))
             {
                 manager_script.game_lost_called();
             }
