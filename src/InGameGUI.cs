@@ -542,9 +542,9 @@ int player_health = 100;
         if(game_status)
         {
             time_remain = time_to_completed;
-            // For example, 125.4 s gives Floor(2.09) = "02" and 5.4 rounded by the format = "05",
-            // so the label reads "02:05".
-            String RemainTime = Mathf.Floor(time_remain / 60).ToString("00") + ":" + (time_remain % 60).ToString("00");
+            // For example, 125.4 s gives Floor(2.09) = "02" and Floor(5.4) = "05", so the label
+            // reads "02:05".
+            String RemainTime = Mathf.Floor(time_remain / 60).ToString("00") + ":" + Mathf.Floor(time_remain % 60).ToString("00");
             time_remain_end.text =RemainTime ;
             // Coins are (score + exact-value hits + add_bullets x 2 + whole seconds left) / 2,
             // using integer division. For example, (120 + 3 + 0 + 45) / 2 = 84, and a total of 169
