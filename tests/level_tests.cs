@@ -37,13 +37,12 @@ public class level_tests {
 	public void a_level_played_as_it_is_starts_with_the_scene_environment()
 	{
 		PlayerPrefs.DeleteAll();
-		Host.AddScene("as_it_is",() => {
+		play.scene(() => {
 			level_scene.build();
 			game_starter starter = UnityEngine.Object.FindObjectOfType(typeof(game_starter)) as game_starter;
 			starter.play_it_is = true;
 			UnityEngine.Object.Instantiate(starter.env_array[1],new Vector3(0,0,0),Quaternion.identity);
 		});
-		Host.Load("as_it_is");
 		Assert.Equal(1,play.find<ad_network>("ads_obj").ads_shown);
 		Assert.Equal("0/30",play.find<InGameGUI>("ingamegui").score_reqscore_text.text);
 	}
