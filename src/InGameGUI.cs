@@ -75,7 +75,7 @@ int player_health = 100;
         time_script = FindObjectOfType(typeof(time_controller)) as time_controller;
 
 
-        store_script = this.gameObject.GetComponent<store>() as store;
+        store_script = this.gameObject.GetComponent<store>();
 
         level_no = GameManager.level_no;
 
@@ -260,7 +260,6 @@ int player_health = 100;
 
     public void check_targets_remain ()
     {
-        GameObject[] array = GameObject.FindGameObjectsWithTag("shooting_target");
         check_game_condition();
     }
 

@@ -23,8 +23,7 @@ public class array_start_pos : MonoBehaviour {
 	{
 		// Runs in Awake so the player is placed before any Start reads its position, such as the
 		// enemy weapon aim.
-		GameObject temp1 = GameObject.FindGameObjectWithTag("Player");
-		temp1.transform.position = player_start_pos.position;
+		GameObject.FindGameObjectWithTag("Player").transform.position = player_start_pos.position;
 
 
 	}

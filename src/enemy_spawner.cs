@@ -64,8 +64,7 @@ public class enemy_spawner : MonoBehaviour {
 		{
 			Debug.Log("enemy spawner::: issue in finding ingamegui script");
 		}
-		int t1 = PlayerPrefs.GetInt("saved_missiles",0);
-		max_rockets+=t1;
+		max_rockets+=PlayerPrefs.GetInt("saved_missiles",0);
 
 
 	}

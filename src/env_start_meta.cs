@@ -38,8 +38,7 @@ public class env_start_meta : MonoBehaviour {
 
 				if(GameObject.FindGameObjectWithTag("env") != null)
 				{
-					bool temp_bool = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog;
-					if(temp_bool)
+					if(GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog)
 					{
 						RenderSettings.fogDensity = fog_intial_value;
 					}
@@ -76,8 +75,7 @@ public class env_start_meta : MonoBehaviour {
 
 				if(GameObject.FindGameObjectWithTag("env") != null)
 				{
-					bool temp_bool = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog;
-					if(temp_bool)
+					if(GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog)
 					{
 						RenderSettings.fogDensity = fog_intial_value;
 					}

@@ -40,8 +40,7 @@ public class target_controller : MonoBehaviour {
 	{
 		if(target_type_selected == target_type.circular_target)
 		{
-			int t = gameObject.GetComponent<cal_board_score>().get_scores(hit_point);
-			return t;
+			return gameObject.GetComponent<cal_board_score>().get_scores(hit_point);
 
 		}else 
 		{
