@@ -201,13 +201,13 @@ public class enemy_spawner : MonoBehaviour {
 		}
 
 
-		GameObject temp_humvee = Instantiate(enemy_soldier_prefab,
+		GameObject enemy_obj = Instantiate(enemy_soldier_prefab,
 		start_positions_script.array_enemy_pos[previous_value_saver].position, 
 		Quaternion.Euler(90,0,0)) as GameObject;
 
 
 		// The spawn index is passed on as my_spawn_id. throw_skeet uses it to pick its end point.
-		temp_humvee.SendMessage("my_spawn_id",previous_value_saver);
+		enemy_obj.SendMessage("my_spawn_id",previous_value_saver);
 
 		start_rand++;
 		number_to_generate-=1;

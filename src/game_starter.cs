@@ -221,15 +221,15 @@ public class game_starter : MonoBehaviour {
 				// to the valid elements in order.
 				if(index_is>=0 && index_is<prefabs_enemy_objs.Length)
 				{
-				GameObject temp_humvee = Instantiate(prefabs_enemy_objs[index_is],
-				                                     pos_script.array_enemy_pos[counter].position, 
-				                                     Quaternion.Euler(90,0,0)) as GameObject;
+				GameObject enemy_obj = Instantiate(prefabs_enemy_objs[index_is],
+				                                   pos_script.array_enemy_pos[counter].position, 
+				                                   Quaternion.Euler(90,0,0)) as GameObject;
 
 					// Only prefab 0 receives a spawn id. Its value is the position index it was
 					// placed at.
 					if(index_is == 0)
 					{
-						temp_humvee.SendMessage("my_spawn_id",counter);
+						enemy_obj.SendMessage("my_spawn_id",counter);
 					}
 
 					counter++;

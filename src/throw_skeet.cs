@@ -12,7 +12,7 @@ public class throw_skeet : MonoBehaviour {
 	int counter;
 	bool move;
 
-	Animator aim;
+	Animator animator;
 
 	public AudioClip audio_source_duck;
 	public AudioClip audio_source_duck1;
@@ -34,8 +34,8 @@ public class throw_skeet : MonoBehaviour {
 		transform.LookAt(target);
 		move = true;
 
-		aim = GetComponent<Animator>();
-		aim.SetBool("flying",true);
+		animator = GetComponent<Animator>();
+		animator.SetBool("flying",true);
 
 		audio_Play = GameObject.FindWithTag("interactive_sound").GetComponent<AudioSource>();
 
