@@ -28,11 +28,11 @@ public class cal_board_score : MonoBehaviour {
 	public void cal_distances()
 	{
 		distances = new float[distance_trans.Length];
-		int temp = 0;
+		int index = 0;
 		foreach(Transform temp_trans in distance_trans)
 		{
-			distances[temp] = Vector3.Distance(center_trans.position,temp_trans.position);
-			temp++;
+			distances[index] = Vector3.Distance(center_trans.position,temp_trans.position);
+			index++;
 		}
 
 

@@ -106,9 +106,9 @@ public class enemy_weapon_controller : MonoBehaviour {
 			if(Time.time>next_fire_time+fire_rate)
 			{
 				next_fire_time = Time.time;
-				GameObject t = Instantiate(bullet_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
-				enemy_bullet_mover t1 = t.GetComponent<enemy_bullet_mover>();
-				t1.target = new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
+				GameObject projectile = Instantiate(bullet_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
+				enemy_bullet_mover mover = projectile.GetComponent<enemy_bullet_mover>();
+				mover.target = new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
 
 			}
 		}else
@@ -118,9 +118,9 @@ public class enemy_weapon_controller : MonoBehaviour {
 				if(Time.time>next_fire_time+fire_rate)
 				{
 					next_fire_time = Time.time;
-					GameObject t = Instantiate(bullet_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
-					enemy_bullet_mover t1 = t.GetComponent<enemy_bullet_mover>();
-					t1.target = new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
+					GameObject projectile = Instantiate(bullet_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
+					enemy_bullet_mover mover = projectile.GetComponent<enemy_bullet_mover>();
+					mover.target = new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
 
 					number_of_fire++;
 
@@ -142,11 +142,11 @@ public class enemy_weapon_controller : MonoBehaviour {
 				if(Time.time>next_fire_time+fire_rate)
 				{
 					next_fire_time = Time.time;
-					GameObject t = Instantiate(rocket_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
-					enemy_bullet_mover t1 = t.GetComponent<enemy_bullet_mover>();
-					t1.target = new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
+					GameObject projectile = Instantiate(rocket_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
+					enemy_bullet_mover mover = projectile.GetComponent<enemy_bullet_mover>();
+					mover.target = new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
 
-					t.transform.LookAt(t1.target);
+					projectile.transform.LookAt(mover.target);
 
 					number_of_fire++;
 					can_fire_change(1);

@@ -20,20 +20,20 @@ public class env_start_meta : MonoBehaviour {
 	float fog_final_value = 0.0008f;
 
 	void Start () {
-		// temp is an index into both skyboxes and ambient_color, so the two arrays must be the
+		// index picks from both skyboxes and ambient_color, so the two arrays must be the
 		// same length.
-		int temp = Random.Range(0,skyboxes.Length);
+		int index = Random.Range(0,skyboxes.Length);
 		if(start_effects_type == start_effects.random)
 		{
-			if(skyboxes[temp] !=null)
+			if(skyboxes[index] !=null)
 			{
-				RenderSettings.skybox = skyboxes[temp];
+				RenderSettings.skybox = skyboxes[index];
 			}
 
-			RenderSettings.ambientLight  = ambient_color[temp];
+			RenderSettings.ambientLight  = ambient_color[index];
 			if(fog_value == fog_checker.use_fog)
 			{
-				RenderSettings.fogColor = ambient_color[temp];
+				RenderSettings.fogColor = ambient_color[index];
 				RenderSettings.fogDensity = Random.Range(fog_intial_value,fog_final_value);
 
 				if(GameObject.FindGameObjectWithTag("env") != null)
@@ -53,24 +53,24 @@ public class env_start_meta : MonoBehaviour {
 			{
 				if(GameManager.level_no < public_seq_array.Length && public_seq_array[GameManager.level_no]!=-1)
 				{
-					temp = public_seq_array[GameManager.level_no];
+					index = public_seq_array[GameManager.level_no];
 				}
 			}
 
-			if(skyboxes[temp] !=null)
+			if(skyboxes[index] !=null)
 			{
-				RenderSettings.skybox = skyboxes[temp];
+				RenderSettings.skybox = skyboxes[index];
 			}
 			
-			RenderSettings.ambientLight  = ambient_color[temp];
+			RenderSettings.ambientLight  = ambient_color[index];
 
 			if(dir_light != null)
-				dir_light.color = ambient_color[temp];
+				dir_light.color = ambient_color[index];
 
 
 			if(fog_value == fog_checker.use_fog)
 			{
-				RenderSettings.fogColor = ambient_color[temp];
+				RenderSettings.fogColor = ambient_color[index];
 				RenderSettings.fogDensity = Random.Range(fog_intial_value,fog_final_value);
 
 				if(GameObject.FindGameObjectWithTag("env") != null)
@@ -88,20 +88,20 @@ public class env_start_meta : MonoBehaviour {
 			// An entry of -1 keeps the random pick for that level.
 			if(GameManager.level_no <public_seq_array.Length  && public_seq_array[GameManager.level_no]!=-1)
 			{
-				temp = public_seq_array[GameManager.level_no];
+				index = public_seq_array[GameManager.level_no];
 			}
 
-			if(skyboxes[temp] !=null)
+			if(skyboxes[index] !=null)
 			{
-				RenderSettings.skybox = skyboxes[temp];
+				RenderSettings.skybox = skyboxes[index];
 			}
 			
-			RenderSettings.ambientLight  = ambient_color[temp];
+			RenderSettings.ambientLight  = ambient_color[index];
 			// Unlike the other modes, this mode ignores should_not_fog and leaves dir_light
 			// unchanged.
 			if(fog_value == fog_checker.use_fog)
 			{
-				RenderSettings.fogColor = ambient_color[temp];
+				RenderSettings.fogColor = ambient_color[index];
 				RenderSettings.fogDensity = Random.Range(fog_intial_value,	fog_final_value);
 				
 			}

@@ -73,9 +73,9 @@ public class game_starter : MonoBehaviour {
 
 			if(env_array[level_no]!=null)
 			{
-				GameObject t = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation)as GameObject;
+				GameObject env = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation)as GameObject;
 
-				pos_script = t.GetComponent<array_start_pos>();
+				pos_script = env.GetComponent<array_start_pos>();
 			}
 
 		}

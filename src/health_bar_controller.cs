@@ -18,11 +18,11 @@ public class health_bar_controller : MonoBehaviour {
 
 		float t =  health_value/100f;
 		t = Mathf.Clamp01(t);
-		float t_2  = 1-t;
-		t_2+=(t_2)*0.5f;
-		t_2*=-1;
+		float offset  = 1-t;
+		offset+=(offset)*0.5f;
+		offset*=-1;
 
 		fg_object.transform.localScale = new Vector3(t,1,1);
-		fg_object.transform.localPosition = new Vector3(t_2,0,0);
+		fg_object.transform.localPosition = new Vector3(offset,0,0);
 	}
 }

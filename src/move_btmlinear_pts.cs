@@ -125,7 +125,7 @@ public class move_btmlinear_pts : MonoBehaviour {
 	{
 
 
-		int t =0;
+		int index =0;
 		// Index 0 is excluded from the search. If no point is closer than 50000 units, it starts
 		// at index 1.
 		float thresh = 50000;
@@ -133,15 +133,15 @@ public class move_btmlinear_pts : MonoBehaviour {
 
 		foreach(Transform temp in moving_pts)
 		{
-			float temp_value_of_dire = Vector3.Distance(transform.position,temp.position);
+			float distance = Vector3.Distance(transform.position,temp.position);
 
-			if(temp_value_of_dire<thresh && t!=0)
+			if(distance<thresh && index!=0)
 			{
-				thresh = temp_value_of_dire;
-				distance_index = t;
+				thresh = distance;
+				distance_index = index;
 			}
 
-			t++;
+			index++;
 		}
 
 		current_pt = distance_index;

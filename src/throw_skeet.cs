@@ -50,8 +50,8 @@ public class throw_skeet : MonoBehaviour {
 		{
 			is_one_time = false;
 
-			float t1 = Random.Range(0.0f,1.0f);
-			if(t1>0.5f)
+			float roll = Random.Range(0.0f,1.0f);
+			if(roll>0.5f)
 			{
 				audio_Play.PlayOneShot(audio_source_duck ,0.5f);
 			}else{
@@ -95,11 +95,11 @@ public class throw_skeet : MonoBehaviour {
 			if(counter>=5)
 			{
 				counter = 0;
-				float temp = Vector3.Distance(transform.position, target);
+				float distance = Vector3.Distance(transform.position, target);
 				
 
 				// A target that escapes reloads the gun as well before it is destroyed.
-				if(temp<=0.1f)
+				if(distance<=0.1f)
 				{
 					move=false;
 					inc = 0.0f;
@@ -121,8 +121,8 @@ public class throw_skeet : MonoBehaviour {
 	public void die_sound()
 	{
 		
-		float t1 = Random.Range(0.0f,1.0f);
-		if(t1>0.5f)
+		float roll = Random.Range(0.0f,1.0f);
+		if(roll>0.5f)
 		{
        		 audio_Play.PlayOneShot(audio_source_die ,0.5f);
 		}else{
