@@ -16,7 +16,7 @@ public class env_start_meta : MonoBehaviour {
 	public Light dir_light;
 
 
-	float fog_intial_value = 0.00025f;
+	float fog_initial_value = 0.00025f;
 	float fog_final_value = 0.0008f;
 
 	void Start () {
@@ -34,13 +34,13 @@ public class env_start_meta : MonoBehaviour {
 			if(fog_value == fog_checker.use_fog)
 			{
 				RenderSettings.fogColor = ambient_color[index];
-				RenderSettings.fogDensity = Random.Range(fog_intial_value,fog_final_value);
+				RenderSettings.fogDensity = Random.Range(fog_initial_value,fog_final_value);
 
 				if(GameObject.FindGameObjectWithTag("env") != null)
 				{
 					if(GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog)
 					{
-						RenderSettings.fogDensity = fog_intial_value;
+						RenderSettings.fogDensity = fog_initial_value;
 					}
 				}
 			}
@@ -71,13 +71,13 @@ public class env_start_meta : MonoBehaviour {
 			if(fog_value == fog_checker.use_fog)
 			{
 				RenderSettings.fogColor = ambient_color[index];
-				RenderSettings.fogDensity = Random.Range(fog_intial_value,fog_final_value);
+				RenderSettings.fogDensity = Random.Range(fog_initial_value,fog_final_value);
 
 				if(GameObject.FindGameObjectWithTag("env") != null)
 				{
 					if(GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>().should_not_fog)
 					{
-						RenderSettings.fogDensity = fog_intial_value;
+						RenderSettings.fogDensity = fog_initial_value;
 					}
 				}
 			}
@@ -102,7 +102,7 @@ public class env_start_meta : MonoBehaviour {
 			if(fog_value == fog_checker.use_fog)
 			{
 				RenderSettings.fogColor = ambient_color[index];
-				RenderSettings.fogDensity = Random.Range(fog_intial_value,	fog_final_value);
+				RenderSettings.fogDensity = Random.Range(fog_initial_value,	fog_final_value);
 				
 			}
 		
@@ -114,7 +114,7 @@ public class env_start_meta : MonoBehaviour {
 	{
 		if(fog_value == fog_checker.use_fog)
 		{
-			RenderSettings.fogDensity = Random.Range(fog_intial_value,fog_final_value);
+			RenderSettings.fogDensity = Random.Range(fog_initial_value,fog_final_value);
 		}
 
 	}
